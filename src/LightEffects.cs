@@ -1,0 +1,46 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class LightEffects : MonoBehaviour
+{
+    /// <summary>
+    /// Static, so every LightEffects instance overwrites these; the last Start wins.
+    /// </summary>
+    public static Transform RedLight;
+    public static Transform OrangeLight;
+    public static Transform GreenLight;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        // Child order sets the colours: index 0 is amber, 1 red, 2 green. Reordering the children
+        // in the hierarchy swaps which light each field drives.
+        OrangeLight = gameObject.transform.GetChild(0);
+        RedLight = gameObject.transform.GetChild(1);
+        GreenLight = gameObject.transform.GetChild(2);
+
+        OrangeLight.gameObject.SetActive(true);
+        RedLight.gameObject.SetActive(false);
+        GreenLight.gameObject.SetActive(false);
+    }
+
+    private void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            // Each Player entry starts another coroutine, and they are not cancelled, so
+            // re-entering restarts red while an earlier one may still switch to green.
+            StartCoroutine(SignalLight());
+        }
+    }
+
+    IEnumerator SignalLight()
+    {
+        OrangeLight.gameObject.SetActive(false);
+        RedLight.gameObject.SetActive(true);
+        yield return new WaitForSeconds(5);
+        RedLight.gameObject.SetActive(false);
+        GreenLight.gameObject.SetActive(true);
+    }
+}
