@@ -22,9 +22,9 @@ public class DayNightScript : MonoBehaviour {
         MainMaterials[6].mainTexture = DayTexture[6];
         MainMaterials[7].mainTexture = DayTexture[7];
 
-        // Nights start at 40 s, 80 s, 120 s and so on. Each FadeInOut restores day 40 s after it
-        // starts, which is when the next one begins.
-        InvokeRepeating("FUN", 40.0F, 40.0F);
+        // Nights start at 40 s, 120 s, 200 s and so on. Each FadeInOut restores day 40 s after it
+        // starts, and the next one begins 40 s after that.
+        InvokeRepeating("FUN", 40.0F, 80.0F);
 	}
 	
     /// <summary>

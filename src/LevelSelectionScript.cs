@@ -65,7 +65,7 @@ public class LevelSelectionScript : MonoBehaviour {
     public void BackClicked()
     {
         isback = true;
-        Application.LoadLevel("VehicleSelection");
+        Application.LoadLevel("VehicalSelection");
     }
 
     public void SelectLevel(int level)

@@ -151,25 +151,33 @@ public class SettingScript : MonoBehaviour {
 
 
     /// <summary>
-    /// Saves and applies at once. Index 5 must exist in the project's Quality list, and these
-    /// buttons do not move the ticks.
+    /// Saves and applies at once. Index 5 must exist in the project's Quality list.
     /// </summary>
     public void HighQualityBtn()
     {
         PlayerPrefs.SetInt("Quality", 5);
         QualitySettings.SetQualityLevel(5);
+        HighTick.SetActive(true);
+        LowTick.SetActive(false);
+        MediumTick.SetActive(false);
     }
 
     public void MediumQualityBtn()
     {
         PlayerPrefs.SetInt("Quality", 3);
         QualitySettings.SetQualityLevel(3);
+        HighTick.SetActive(false);
+        LowTick.SetActive(false);
+        MediumTick.SetActive(true);
     }
 
     public void LowQualityBtn()
     {
         PlayerPrefs.SetInt("Quality", 1);
         QualitySettings.SetQualityLevel(1);
+        HighTick.SetActive(false);
+        LowTick.SetActive(true);
+        MediumTick.SetActive(false);
     }
 
 
