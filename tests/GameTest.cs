@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -47,4 +48,15 @@ public abstract class GameTest
     protected static T Find<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
 
     protected static T Script<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
+
+    /// <summary>
+    /// The settings panel shows exactly these ticks.
+    /// </summary>
+    protected static void AssertTicks(params string[] ticks)
+    {
+        Transform panel = GameObject.Find("SettingPanel").transform;
+        string[] shown = Enumerable.Range(0, panel.childCount).Select(panel.GetChild)
+            .Where(t => t.gameObject.activeSelf).Select(t => t.gameObject.name).ToArray();
+        Assert.Equal(ticks.OrderBy(t => t), shown.OrderBy(t => t));
+    }
 }

@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
@@ -255,16 +254,5 @@ public class JobTests : GameTest
         ChangeTransform.CurrentBusStation = 1;
         Play("wait 0.02");
         Assert.True(Shown("Stop2"));
-    }
-
-    /// <summary>
-    /// The settings panel shows exactly these ticks.
-    /// </summary>
-    internal static void AssertTicks(params string[] ticks)
-    {
-        Transform panel = GameObject.Find("SettingPanel").transform;
-        string[] shown = Enumerable.Range(0, panel.childCount).Select(panel.GetChild)
-            .Where(t => t.gameObject.activeSelf).Select(t => t.gameObject.name).ToArray();
-        Assert.Equal(ticks.OrderBy(t => t), shown.OrderBy(t => t));
     }
 }

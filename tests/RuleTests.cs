@@ -24,12 +24,12 @@ public class RuleTests : GameTest
     {
         Load("MainMenu");
         Play("MainMenuHandler.SettingBtn");
-        JobTests.AssertTicks("ButtonsTick", "HighTick", "SoundOff", "MusicOff");
+        AssertTicks("ButtonsTick", "HighTick", "SoundOff", "MusicOff");
         PlayerPrefs.SetInt("Controls", 2);
         PlayerPrefs.SetInt("Quality", 3);
         Load("MainMenu");
         Play("MainMenuHandler.SettingBtn");
-        JobTests.AssertTicks("TiltTick", "MediumTick", "SoundOff", "MusicOff");
+        AssertTicks("TiltTick", "MediumTick", "SoundOff", "MusicOff");
     }
 
     [Fact]
