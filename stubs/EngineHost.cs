@@ -75,7 +75,7 @@ namespace UnityEngine
         {
             now += 0.02 * Time.timeScale;
             StartPhase();
-            foreach (MonoBehaviour script in Live()) Call(script, "Update");
+            foreach (MonoBehaviour script in Live().Where(s => s.started)) Call(script, "Update");
             foreach (GameObject[] pair in touching.ToList()) Message(pair[0], pair[1], "OnTriggerStay");
             foreach (Timer timer in timers.ToList())
             {
