@@ -134,9 +134,11 @@ public static class Scenes
 
         GameObject levels = Make("Levels");
         levels.AddComponent<LevelsHandlerScript>();
-        GameObject level = Make("Level1", levels);
-        GameObject[] points = Enumerable.Range(0, 3).Select(i => Make("Point" + i, level, i == 0)).ToArray();
-        for (int i = 0; i < 3; i++) points[i].transform.position = new Vector3(100 * i, 0, 50);
+        for (int l = 1; l <= 9; l++)
+        {
+            GameObject level = Make("Level" + l, levels);
+            for (int i = 0; i < 3; i++) Make("Point" + i, level, i == 0).transform.position = new Vector3(100 * i, 0, 50);
+        }
         GameObject stops = Make("Stops");
         stops.AddComponent<ActiveNextPlace>();
         for (int i = 1; i <= 4; i++)
@@ -144,7 +146,7 @@ public static class Scenes
             GameObject stop = Make("Stop" + i, stops, false);
             if (i < 4) Make("Park" + i, stop, true, "Park").AddComponent<Collider>();
         }
-        Make("Marker").AddComponent<SmoothFollow>().target = points[0].transform;
+        Make("Marker").AddComponent<SmoothFollow>().target = levels.transform.GetChild(0).GetChild(0);
 
         DayNightScript dayNight = Make("DayNight").AddComponent<DayNightScript>();
         dayNight.MainMaterials = Enumerable.Range(0, 8).Select(i => new Material { name = "Material" + i }).ToArray();

@@ -99,8 +99,8 @@ public class ChangeTransform : MonoBehaviour {
     }
 
     /// <summary>
-    /// Timeline: passengers start walking 1.5 s after parking, and driving returns 8 s later, 9.5 s
-    /// in all.
+    /// Timeline: passengers start walking 1.5 s after parking; 8 s later they stop and driving
+    /// returns, 9.5 s in all.
     /// </summary>
     IEnumerator ChangeCam()
     {
@@ -110,6 +110,8 @@ public class ChangeTransform : MonoBehaviour {
 
         yield return new WaitForSeconds(8);
 
+        // The Park trigger is hidden by now, so no exit from it ends the boarding.
+        FindObjectOfType<PassengerBehaviour>().PickComplete();
         m_rigidbody.isKinematic = false;
         Cam01.SetActive(true);
         Cam02.SetActive(false);

@@ -12,8 +12,6 @@ public class LevelsHandlerScript : MonoBehaviour {
 
         currentLevel = PlayerPrefs.GetInt("C_Level");
 
-        currentLevel = 1;
-
         InitializeLevels();
         point = 0;
         

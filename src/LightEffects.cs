@@ -37,10 +37,11 @@ public class LightEffects : MonoBehaviour
 
     IEnumerator SignalLight()
     {
-        OrangeLight.gameObject.SetActive(false);
-        RedLight.gameObject.SetActive(true);
+        // This light's own children, as Start reads them; the statics hold the last light started.
+        transform.GetChild(0).gameObject.SetActive(false);
+        transform.GetChild(1).gameObject.SetActive(true);
         yield return new WaitForSeconds(5);
-        RedLight.gameObject.SetActive(false);
-        GreenLight.gameObject.SetActive(true);
+        transform.GetChild(1).gameObject.SetActive(false);
+        transform.GetChild(2).gameObject.SetActive(true);
     }
 }

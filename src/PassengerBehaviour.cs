@@ -57,8 +57,8 @@ public class PassengerBehaviour : MonoBehaviour {
     }
 
     /// <summary>
-    /// Called when the bus leaves the stop; it stops the walking and the spline movement for the
-    /// next stop.
+    /// Called when boarding ends, as driving returns; it stops the walking and the spline movement
+    /// for the next stop.
     /// </summary>
     public void PickComplete()
     {

@@ -93,6 +93,8 @@ public class JobTests : GameTest
         Play("wait 0.1");
         Assert.Equal("Level1", EngineHost.SceneName);
         Assert.Equal(3, PlayerPrefs.GetInt("C_Level"));
+        Assert.True(Shown("Level3"));
+        Assert.False(Shown("Level1"));
         Load("LevelSelection");
         Play("LevelSelectionScript.BackClicked");
         Assert.Equal("VehicalSelection", EngineHost.SceneName);
@@ -127,6 +129,7 @@ public class JobTests : GameTest
         Assert.True(Find<Animator>("Passenger1").Bools["IsWalk"]);
         Play("wait 8");
         Assert.True(Shown("Controls"));
+        Assert.False(Find<Animator>("Passenger1").Bools["IsWalk"]);
         Assert.True(Shown("Point1"));
         Assert.Equal("Point1", Script<SmoothFollow>().target.name);
         Play("wait 5");
@@ -237,7 +240,11 @@ public class JobTests : GameTest
     {
         LoadLevel();
         Assert.True(Shown("Amber"));
-        Play("enter Bus1 Signal");
+        // A second light started later must not take this one's turn.
+        GameObject other = new GameObject("Signal2");
+        foreach (string light in new[] { "Amber2", "Red2", "Green2" }) new GameObject(light).transform.parent = other.transform;
+        other.AddComponent<LightEffects>();
+        Play("wait 0.02", "enter Bus1 Signal");
         Assert.True(Shown("Red"));
         Assert.False(Shown("Amber"));
         Play("wait 5");
