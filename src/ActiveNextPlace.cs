@@ -32,7 +32,7 @@ public class ActiveNextPlace : MonoBehaviour {
 
     public void InitializeLevels()
     {
-        busStop = transform.GetChild(ChangeTransform.CurrentBusStation).transform;
+        busStop = transform.GetChild(ChangeTransform.CurrentBusStation);
         transform.GetChild(ChangeTransform.CurrentBusStation).gameObject.SetActive(true);
     }
 

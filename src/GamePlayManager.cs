@@ -64,7 +64,7 @@ public class GamePlayManager : MonoBehaviour
     {
         // Requires a prefab named "City" under a Resources folder. The Find below runs after this,
         // so objects spawned with it can be found.
-        GameObject go = Instantiate(Resources.Load("City")) as GameObject;
+        Instantiate(Resources.Load("City"));
 
         FrontLight = GameObject.Find("FrontLights");
         FrontLight.SetActive(false);

@@ -43,7 +43,7 @@ public class LevelSelectionScript : MonoBehaviour {
         {
             locks[i] = LocksParent.transform.GetChild(i).gameObject.GetComponent<Button>();
 
-            locks_Img[i] = LocksParent.transform.GetChild(i).transform.GetChild(0).gameObject.GetComponent<Image>();
+            locks_Img[i] = LocksParent.transform.GetChild(i).GetChild(0).gameObject.GetComponent<Image>();
         }
 
         for (int j = 0; j < 9; j++)

@@ -24,18 +24,18 @@ public class LevelsHandlerScript : MonoBehaviour {
         DeactiveAllLevels();
         // Each child of this object is one level, in order, so level 1 is child 0.
         transform.GetChild(currentLevel - 1).gameObject.SetActive(true);
-        lastCheckPointPosition = transform.GetChild(currentLevel - 1).transform.GetChild(0);
+        lastCheckPointPosition = transform.GetChild(currentLevel - 1).GetChild(0);
     }
 
     public void EnableNextPoint()
     {
 
-        transform.GetChild(currentLevel - 1).transform.GetChild(point).gameObject.SetActive(true);
+        transform.GetChild(currentLevel - 1).GetChild(point).gameObject.SetActive(true);
         
         // Child 0 already became the respawn point when the level was set up.
         if(point!=0)
         {
-            lastCheckPointPosition = transform.GetChild(currentLevel - 1).transform.GetChild(point).gameObject.transform;
+            lastCheckPointPosition = transform.GetChild(currentLevel - 1).GetChild(point);
         }
 
         print("NEXT" + point);

@@ -16,9 +16,9 @@ public class LightEffects : MonoBehaviour
     {
         // Child order sets the colours: index 0 is amber, 1 red, 2 green. Reordering the children
         // in the hierarchy swaps which light each field drives.
-        OrangeLight = gameObject.transform.GetChild(0);
-        RedLight = gameObject.transform.GetChild(1);
-        GreenLight = gameObject.transform.GetChild(2);
+        OrangeLight = transform.GetChild(0);
+        RedLight = transform.GetChild(1);
+        GreenLight = transform.GetChild(2);
 
         OrangeLight.gameObject.SetActive(true);
         RedLight.gameObject.SetActive(false);

@@ -12,7 +12,7 @@ public class MyVehicleManager : MonoBehaviour {
         print("BUS No : " + vehicleNo);
         // Stored vehicle numbers start at 1, so vehicle 1 selects Cars[0].
         vehicleNo--;
-        SelectedCar = Cars[vehicleNo].gameObject;
+        SelectedCar = Cars[vehicleNo];
         Cars[vehicleNo].SetActive(true);
     }
 

@@ -25,7 +25,7 @@ public class PassengerCount : MonoBehaviour {
                 isCount = true;
 
 
-                int money = PlayerPrefs.GetInt("Cash"); ;
+                int money = PlayerPrefs.GetInt("Cash");
                 money = money + 100;
 
 
