@@ -4,9 +4,9 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// One test for each job in the plan, played as the player would.
+/// One test for each thing the player does, played as the player would.
 /// </summary>
-public class JobTests : GameTest
+public class PlayTests : GameTest
 {
     [Fact]
     public void MainMenuShowsPrivacyOnFirstLaunchOpensPagesAndSettings()
